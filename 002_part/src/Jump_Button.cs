@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[System.Serializable]
+public class Jump_Button : MonoBehaviour
+{
+    public GameObject player;
+
+    public Jump_Button()
+    {
+    }
+
+    public virtual void Update()
+    {
+        int i = 0;
+        // Checks every touch this frame against this object's GUITexture. Only newly begun touches
+        // count.
+        for (int j = Input.touchCount; i < j; i++)
+        {
+            Touch touch = Input.touches[i];
+            if (touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position))
+            {
+            }
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
