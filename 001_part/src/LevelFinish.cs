@@ -22,6 +22,7 @@ public class LevelFinish : MonoBehaviour
         {
             PlayerPrefs.SetInt("Player" + i, 0);
         }
+        LapTimer.rank1 = LapTimer.rank2 = LapTimer.rank3 = LapTimer.rank4 = LapTimer.rank5 = string.Empty;
     }
 
     public virtual void Update()
@@ -39,29 +40,54 @@ public class LevelFinish : MonoBehaviour
                 player++;
                 // For example, the third racer to cross writes LapTimer.totTime under Player3.
                 PlayerPrefs.SetInt("Player" + player, LapTimer.totTime);
+                setRank("John");
             }
             if ((player2 && (obj.gameObject.tag == "Smith"))) {
                 player2 = false;
                 player++;
                 PlayerPrefs.SetInt("Player" + player, LapTimer.totTime);
+                setRank("Smith");
             }
             if ((player3 && (obj.gameObject.tag == "TomGrooser"))) {
                 player3 = false;
                 player++;
                 PlayerPrefs.SetInt("Player" + player, LapTimer.totTime);
+                setRank("TomGrooser");
             }
             if ((player4 && (obj.gameObject.tag == "Peter"))) {
                 player4 = false;
                 player++;
                 PlayerPrefs.SetInt("Player" + player, LapTimer.totTime);
+                setRank("Peter");
             }
             // The fifth racer is matched by collider name, not by tag.
             if (player5 && (obj.collider.name == "collider")) {
                 player5 = false;
                 player++;
                 PlayerPrefs.SetInt("Player" + player, LapTimer.totTime);
+                setRank("Player");
+                LapTimer.myPos = player;
+                LapTimer.isLevelComp = true;
                 Debug.Log("sss");
             }
+        }
+    }
+
+    /// <summary>
+    /// The racer who has just crossed takes the rank of the latest finishing position.
+    /// </summary>
+    public virtual void setRank(string name)
+    {
+        if (player == 1) {
+            LapTimer.rank1 = name;
+        } else if (player == 2) {
+            LapTimer.rank2 = name;
+        } else if (player == 3) {
+            LapTimer.rank3 = name;
+        } else if (player == 4) {
+            LapTimer.rank4 = name;
+        } else if (player == 5) {
+            LapTimer.rank5 = name;
         }
     }
 
