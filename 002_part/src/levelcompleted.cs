@@ -31,9 +31,9 @@ public class levelcompleted : MonoBehaviour
 
     public virtual void btn_sound()
     {
-        // Plays only when the "sound" preference is exactly 1. An unset key reads as 0 and stays
-        // silent.
-        if (PlayerPrefs.GetInt("sound") == 1)
+        // Plays only when GUI_Script's sound switch has stored "SoundOn" as "True". An unset key
+        // stays silent.
+        if (PlayerPrefs.GetString("SoundOn") == "True")
         {
             this.audio.PlayOneShot(this.click_BtnSound);
         }
