@@ -28,6 +28,8 @@ public static class Scenes
         Button(menu, "Play", Btn.Next_half, 40);
         Button(menu, "Replay", Btn.Replay, 290);
         Button(menu, "Mainmenu", Btn.Mainmenu, 540);
+        Button(menu, "Settings", Btn.Setting, 790);
+        Button(menu, "Quit", Btn.Quit, 1040);
     }
 
     static void Button(GameObject window, string name, Btn type, float x)

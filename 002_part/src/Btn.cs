@@ -8,5 +8,7 @@ public enum Btn
 {
     Mainmenu,
     Next_half,
-    Replay
+    Replay,
+    Setting,
+    Quit
 }

@@ -3,8 +3,8 @@ using UnityEngine;
 using Boo.Lang.Runtime;
 
 /// <summary>
-/// Menu button that swaps between two textures and loads a scene chosen by BtnType. It responds to
-/// touch on mobile and to the mouse elsewhere.
+/// Menu button that swaps between two textures and, as BtnType chooses, loads a scene or opens the
+/// menu's settings panel or quit dialog. It responds to touch on mobile and to the mouse elsewhere.
 /// </summary>
 [System.Serializable]
 public class levelcompleted : MonoBehaviour
@@ -89,7 +89,8 @@ public class levelcompleted : MonoBehaviour
 
     public virtual void action_up()
     {
-        // Time.timeScale is global and survives scene loads, so every branch resets it to 1.
+        // Time.timeScale is global and survives scene loads, so every branch that loads a scene resets
+        // it to 1.
         switch (this.BtnType)
         {
             case Btn.Mainmenu:
@@ -110,6 +111,19 @@ public class levelcompleted : MonoBehaviour
             {
                 Application.LoadLevel(1);
                 Time.timeScale = 1f;
+                break;
+            }
+
+            case Btn.Setting:
+            {
+                window.SetActive(false);
+                Menu_GUI.isAboutPress = true;
+                break;
+            }
+
+            case Btn.Quit:
+            {
+                Menu_GUI.isQuit = true;
                 break;
             }
         }
