@@ -100,7 +100,9 @@ public static class Scenes
         Add<Finish_Script>(finish);
         var jump = Picture("jump", 1100, 540, 140, 140);
         jump.texture = new Texture2D { name = "jump" };
-        Add<Jump_Button>(jump.gameObject).player = gui.bike;
+        var button = Add<Jump_Button>(jump.gameObject);
+        button.player = gui.bike;
+        button.jumpForce = 8f;
     }
 
     /// <summary>Adds a script as the inspector holds it: each texture, clip and style left empty gets a blank one named after its field.</summary>

@@ -74,10 +74,15 @@ namespace UnityEngine
 
     public class Collider : Component { }
 
+    public enum ForceMode { Impulse }
+
     public class Rigidbody : Component
     {
         public bool isKinematic;
         public Vector3 velocity;
+
+        // No physics here: the impulse goes into the velocity of a body of mass 1.
+        public void AddForce(float x, float y, float z, ForceMode mode) { velocity = new Vector3(velocity.x + x, velocity.y + y, velocity.z + z); }
 
         public override string ToString() { return "rigidbody " + name + " velocity " + velocity + (isKinematic ? " kinematic" : ""); }
     }

@@ -7,6 +7,8 @@ public class Jump_Button : MonoBehaviour
 {
     public GameObject player;
 
+    public float jumpForce;
+
     public Jump_Button()
     {
     }
@@ -21,6 +23,7 @@ public class Jump_Button : MonoBehaviour
             Touch touch = Input.touches[i];
             if (touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position))
             {
+                player.rigidbody.AddForce(0f, jumpForce, 0f, ForceMode.Impulse);
             }
         }
     }
