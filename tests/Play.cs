@@ -44,8 +44,6 @@ public abstract class Play : IDisposable
         return Engine.draws.LastOrDefault(d => d.style == name || d.texture == name);
     }
 
-    protected static string[] Texts() { return Engine.draws.Select(d => d.text).ToArray(); }
-
     protected static void Tap(string name) { Click(Drawn(name).rect); }
 
     /// <summary>Clicks the GUITexture of the named object.</summary>
