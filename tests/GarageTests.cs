@@ -55,4 +55,11 @@ public class GarageTests : Play
             Assert.Equal(stages[round - 1], Picture("stage").texture.name);
         }
     }
+
+    [Fact]
+    public void TheRaceButtonIsLaidOutForTheScreenTheGarageStartsOn()
+    {
+        StartResized("Garage", "wait 0.1");
+        Assert.Equal(new Rect(1920 * 0.69f, 1080 * 0.35f + 1080 * 0.3f, 1920 * 0.28f, 1080 * 0.16f), Drawn("race").rect);
+    }
 }

@@ -96,4 +96,12 @@ public class MenuTests : Play
         Do("key Escape");
         Assert.True(Engine.quit);
     }
+
+    [Fact]
+    public void TheSettingsPanelIsLaidOutForTheScreenTheMenuStartsOn()
+    {
+        StartResized("Menu", "wait 0.1");
+        Press("Settings");
+        Assert.Equal(new Rect(1920 * 0.16f, 1080 * 0.18f, 1920 * 0.7f, 1080 * 0.7f), Drawn("bgSetting").rect);
+    }
 }

@@ -18,6 +18,8 @@ public abstract class Play : IDisposable
         Console.SetOut(output);
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1f;
+        Screen.width = 1280;
+        Screen.height = 720;
         Application.platform = RuntimePlatform.LinuxPlayer;
         Input.mousePosition = new Vector3(0f, 0f, 0f);
         Menu_GUI.isAboutPress = Menu_GUI.isAbout = Menu_GUI.isQuit = false;
@@ -30,6 +32,15 @@ public abstract class Play : IDisposable
     protected static void Start(string scene, params string[] commands)
     {
         Program.Start(scene);
+        Do(commands);
+    }
+
+    /// <summary>Builds the scene, then the screen turns 1920 x 1080 before its first frame.</summary>
+    protected static void StartResized(string scene, params string[] commands)
+    {
+        Program.Start(scene);
+        Screen.width = 1920;
+        Screen.height = 1080;
         Do(commands);
     }
 

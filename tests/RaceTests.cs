@@ -188,4 +188,12 @@ public class RaceTests : Play
         Touch(Picture("jump").pixelInset);
         Assert.Equal(8f, GameObject.Find("bike").rigidbody.velocity.y);
     }
+
+    [Fact]
+    public void TheHudAndTheBoardAreLaidOutForTheScreenTheRaceStartsOn()
+    {
+        StartResized("PlayGame", "wait 8", "cross collider");
+        Assert.Equal(new Rect(1920 * 0.16f, 1080 * 0.1f, 1920 * 0.7f, 1080 * 0.8f), Drawn("texBGComp").rect);
+        Assert.Equal(new Rect(1920 * 0.4f, 1080 * 0.02f, 1920 * 0.08f, 1080 * 0.05f), Drawn("timerBgRed").rect);
+    }
 }

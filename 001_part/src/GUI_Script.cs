@@ -88,18 +88,12 @@ public class GUI_Script : MonoBehaviour
 
 	public UIPanel panel;
 
-	/// <summary>
-	/// Screen size is read once here, so later resolution or orientation changes do not move the
-	/// controls.
-	/// </summary>
-	public GUI_Script()
-	{
-		SW = Screen.width;
-		SH = Screen.height;
-	}
-
 	public virtual void Start()
 	{
+		// Screen size is read once here, at start, so later resolution or orientation changes do
+		// not move the controls.
+		SW = Screen.width;
+		SH = Screen.height;
 		isPause = false;
 		loadingStatus = false;
 		runOnce = false;

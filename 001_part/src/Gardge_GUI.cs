@@ -65,12 +65,12 @@ public class Gardge_GUI : MonoBehaviour
 	{
 		// Matches the default wheel choice of 4 used when nothing is stored.
 		selectedIndex2 = 4;
-		SW = Screen.width;
-		SH = Screen.height;
 	}
 
 	public virtual void Start()
 	{
+		SW = Screen.width;
+		SH = Screen.height;
 		// Body swatches are 0.1 by 0.064 screen widths; wheel swatches are square at 0.085 widths.
 		// All sit at 15% of screen height.
 		rects = new Rect[8];

@@ -82,10 +82,6 @@ public class LapTimer : MonoBehaviour
     public LapTimer()
     {
         this.timer = -1f;
-        // Screen size is read once, when the component is created, so the layout does not follow
-        // later resolution changes.
-        this.SW = Screen.width;
-        this.SH = Screen.height;
         // Starts at -1 so the first countdown tick gives 0, which is a one-second pause with no
         // signal before signalTexture1 appears.
         this.counter = -1;
@@ -93,6 +89,10 @@ public class LapTimer : MonoBehaviour
 
     public virtual void Start()
     {
+        // Screen size is read once, when the race starts, so the layout does not follow later
+        // resolution changes.
+        this.SW = Screen.width;
+        this.SH = Screen.height;
         PlayerPrefs.SetFloat("V1", 0f);
         PlayerPrefs.SetFloat("V2", 0f);
         PlayerPrefs.SetFloat("V3", 0f);

@@ -38,7 +38,14 @@ public class Menu_GUI : MonoBehaviour
     private float hSbarValue = 0;
 
     // Use this for initialization
-    public virtual void Start() { getValueFromDb();}
+    public virtual void Start()
+    {
+        // Screen size is read once here, at start, so all layout keeps that size even if the
+        // window later changes.
+        SW = Screen.width;
+        SH = Screen.height;
+        getValueFromDb();
+    }
     public float x;
     public float y;
 
@@ -54,14 +61,6 @@ public class Menu_GUI : MonoBehaviour
     private bool manual = false;
 
     public GUISkin skin;
-
-    public Menu_GUI()
-    {
-        // Screen size is read once here, so all layout keeps the size from construction even if
-        // the window later changes.
-        SW = Screen.width;
-        SH = Screen.height;
-    }
 
 
     // Update is called once per frame
