@@ -158,6 +158,7 @@ public class RaceTests : Play
         Assert.Contains(Engine.draws, d => d.kind == "Rotate");
         Do("wait 0.1");
         Assert.Equal("", LapTimer.rank1);
+        Assert.Equal("0/5", Label("playerPos").text);
     }
 
     [Fact]

@@ -100,6 +100,7 @@ public class LapTimer : MonoBehaviour
         // Statics outlive the scene, so every race start resets them here.
         playOnce = false;
         totTime = 0;
+        myPos = 0;
         // Stays true until the countdown ends, which keeps the HUD hidden during it.
         isTimeUp = true;
         isLevelFailed = false;
