@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Runs the start countdown, counts race time in whole seconds and draws the time, position and
@@ -140,20 +139,20 @@ public class LapTimer : MonoBehaviour
         // drawn over the left side of their value box.
         if (isLevelComp && !isTimeUp)
         {
-            GUI.Button(new Rect(SW*0.4f, SH*0.02f, SW*0.15f, SH*0.05f), RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.setTimeFormate(this.min), ":"), this.setTimeFormate(this.sec)), this.timerBg);
+            GUI.Button(new Rect(SW*0.4f, SH*0.02f, SW*0.15f, SH*0.05f), this.setTimeFormate(this.min) + ":" + this.setTimeFormate(this.sec), this.timerBg);
             GUI.Button(new Rect(SW*0.4f, SH*0.02f, SW*0.08f, SH*0.05f), "Time:", this.timerBgRed);
-            GUI.Button(new Rect(SW*0.01f, SH*0.02f, SW*0.2f, SH*0.05f), RuntimeServices.op_Addition((object)myPos, "/5"), timerBg);
+            GUI.Button(new Rect(SW*0.01f, SH*0.02f, SW*0.2f, SH*0.05f), myPos + "/5", timerBg);
             GUI.Button(new Rect(SW*0.01f, SH*0.02f, SW*0.14f, SH*0.05f), "Player: ", bstTimeBgRed);
             GUI.Button(new Rect(SW*0.01f, SH*0.07f, SW*0.2f, SH*0.005f), string.Empty, redLine);
-            GUI.Button(new Rect(SW*0.01f, SH*0.075f, SW*0.2f, SH*0.05f), RuntimeServices.op_Addition("1-", rank1), playerBg);
+            GUI.Button(new Rect(SW*0.01f, SH*0.075f, SW*0.2f, SH*0.05f), "1-" + rank1, playerBg);
             GUI.Button(new Rect(SW*0.01f, SH*0.12f, SW*0.2f, SH*0.005f), string.Empty, redLine);
-            GUI.Button(new Rect(SW*0.01f, SH*0.125f, SW*0.2f, SH*0.05f), RuntimeServices.op_Addition("2-", rank2), playerBg);
+            GUI.Button(new Rect(SW*0.01f, SH*0.125f, SW*0.2f, SH*0.05f), "2-" + rank2, playerBg);
             GUI.Button(new Rect(SW*0.01f, SH*0.175f, SW*0.2f, SH*0.005f), string.Empty, redLine);
-            GUI.Button(new Rect(SW*0.01f, SH*0.18f, SW*0.2f, SH*0.05f), RuntimeServices.op_Addition("3-", rank3), playerBg);
+            GUI.Button(new Rect(SW*0.01f, SH*0.18f, SW*0.2f, SH*0.05f), "3-" + rank3, playerBg);
             GUI.Button(new Rect(SW*0.01f, SH*0.23f, SW*0.2f, SH*0.005f), string.Empty, redLine);
-            GUI.Button(new Rect(SW*0.01f, SH*0.235f, SW*0.2f, SH*0.05f), RuntimeServices.op_Addition("4-", rank4), playerBg);
+            GUI.Button(new Rect(SW*0.01f, SH*0.235f, SW*0.2f, SH*0.05f), "4-" + rank4, playerBg);
             GUI.Button(new Rect(SW*0.01f, SH*0.285f, SW*0.2f, SH*0.005f), string.Empty, redLine);
-            GUI.Button(new Rect(SW*0.01f, SH*0.29f, SW*0.2f, SH*0.05f), RuntimeServices.op_Addition("5-", rank5), playerBg);
+            GUI.Button(new Rect(SW*0.01f, SH*0.29f, SW*0.2f, SH*0.05f), "5-" + rank5, playerBg);
         }
         // Runs on every OnGUI call, so the saved ranking always matches the statics.
         PlayerPrefs.SetString("rank-1", rank1);
@@ -212,7 +211,7 @@ public class LapTimer : MonoBehaviour
     public virtual object setTimeFormate(float time)
     {
         // Pads to two digits: 5 becomes "05", and 12 stays "12".
-        return ((time <= 9f) ? RuntimeServices.op_Addition("0", (object)time) : ((object) (time)));
+        return ((time <= 9f) ? "0" + time : (object)time);
     }
 
     public virtual void getBestTime()

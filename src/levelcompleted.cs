@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Menu button that swaps between two textures and, as BtnType chooses, loads a scene or opens the
