@@ -105,7 +105,6 @@ public class GUI_Script : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		int num;
 		// The pause and sound buttons and the NGUI panel appear only while the race is running.
 		if (!isPause && !LapTimer.isLevelFailed && !LapTimer.isTimeUp && !LapTimer.isLevelComp)
 		{
@@ -135,8 +134,7 @@ public class GUI_Script : MonoBehaviour
 			{
 				// Minutes always get a literal leading "0", and seconds under 10 get one too: 75
 				// gives "01 :15" and 65 gives "01 :05".
-				num = LapTimer.totTime % 60;
-				if (num > 9)
+				if (LapTimer.totTime % 60 > 9)
 				{
 					timeText.text = "0" + (LapTimer.totTime / 60) + " :" + (LapTimer.totTime % 60);
 				}
@@ -159,14 +157,14 @@ public class GUI_Script : MonoBehaviour
 		rank5_text.text = string.Empty + LapTimer.rank5;
 		// Rounds to two decimals, then the int cast drops them: 12.345 becomes 12, which is shown
 		// as 30 after the 2.5 factor.
-		int num2 = (int)(Mathf.Round(bike.rigidbody.velocity.magnitude * 100) / 100);
-		int num3 = (int)((float)num2 * 2.5f);
+		int velocity = (int)(Mathf.Round(bike.rigidbody.velocity.magnitude * 100) / 100);
+		int speed = (int)(velocity * 2.5f);
 		// A shown speed below 40 is green, below 80 yellow, otherwise red.
-		if (num3 < 40)
+		if (speed < 40)
 		{
 			bikeSpeed.color = Color.green;
 		}
-		else if (num3 < 80)
+		else if (speed < 80)
 		{
 			bikeSpeed.color = Color.yellow;
 		}
@@ -174,7 +172,7 @@ public class GUI_Script : MonoBehaviour
 		{
 			bikeSpeed.color = Color.red;
 		}
-		bikeSpeed.text = string.Empty + num3;
+		bikeSpeed.text = string.Empty + speed;
 		if (isPause)
 		{
 			GUI.DrawTexture(new Rect(SW * 0.15f, SH * 0.17f, SW * 0.7f, SH * 0.65f), texBGPause);
@@ -199,7 +197,7 @@ public class GUI_Script : MonoBehaviour
 		if (LapTimer.isLevelComp)
 		{
 			GUI.DrawTexture(new Rect(SW * 0.16f, SH * 0.1f, SW * 0.7f, SH * 0.8f), texBGComp);
-			int @int = PlayerPrefs.GetInt("time", 0);
+			int bestTime = PlayerPrefs.GetInt("time", 0);
 			if (LapTimer.rank1 == "Player")
 			{
 				GUI.Label(new Rect(SW * 0.35f, SH * 0.32f, 300f, 300f), "CONGRATULATION", compText);
@@ -207,7 +205,7 @@ public class GUI_Script : MonoBehaviour
 			// Font size follows screen width at 2.5%, so a width of 1280 gives 32.
 			compText.fontSize = (int)(SW * 0.025f);
 			headtingText.fontSize = (int)(SW * 0.025f);
-			setTime(@int);
+			setTime(bestTime);
 			GUI.Label(new Rect(SW * 0.24f, SH * 0.38f, 300f, 300f), "1- " + PlayerPrefs.GetString("rank-1", null), headtingText);
 			GUI.Label(new Rect(SW * 0.24f, SH * 0.45f, 300f, 300f), "2- " + PlayerPrefs.GetString("rank-2", null), headtingText);
 			GUI.Label(new Rect(SW * 0.24f, SH * 0.51f, 300f, 300f), "3- " + PlayerPrefs.GetString("rank-3", null), headtingText);
@@ -217,60 +215,60 @@ public class GUI_Script : MonoBehaviour
 			GUI.Label(new Rect(SW * 0.67f, SH * 0.32f, 300f, 300f), "Time", headtingText);
 			// Each stored time row uses the same heights as the rank rows, so times line up with
 			// the names.
-			int int2 = PlayerPrefs.GetInt("Player1", 0);
-			int num23 = int2 / 60;
-			int num24 = int2 % 60;
-			if (num24 > 9)
+			int time1 = PlayerPrefs.GetInt("Player1", 0);
+			int min1 = time1 / 60;
+			int sec1 = time1 % 60;
+			if (sec1 > 9)
 			{
-				GUI.Label(new Rect(SW * 0.68f, SH * 0.38f, 300f, 300f), "0" + num23 + ":" + num24, compText);
+				GUI.Label(new Rect(SW * 0.68f, SH * 0.38f, 300f, 300f), "0" + min1 + ":" + sec1, compText);
 			}
 			else
 			{
-				GUI.Label(new Rect(SW * 0.68f, SH * 0.38f, 300f, 300f), "0" + num23 + ":0" + num24, compText);
+				GUI.Label(new Rect(SW * 0.68f, SH * 0.38f, 300f, 300f), "0" + min1 + ":0" + sec1, compText);
 			}
-			int int3 = PlayerPrefs.GetInt("Player2", 0);
-			int num25 = int3 / 60;
-			int num26 = int3 % 60;
-			if (num26 > 9)
+			int time2 = PlayerPrefs.GetInt("Player2", 0);
+			int min2 = time2 / 60;
+			int sec2 = time2 % 60;
+			if (sec2 > 9)
 			{
-				GUI.Label(new Rect(SW * 0.68f, SH * 0.45f, 300f, 300f), "0" + num25 + ":" + num26, compText);
-			}
-			else
-			{
-				GUI.Label(new Rect(SW * 0.68f, SH * 0.45f, 300f, 300f), "0" + num25 + ":0" + num26, compText);
-			}
-			int int4 = PlayerPrefs.GetInt("Player3", 0);
-			int num27 = int4 / 60;
-			int num28 = int4 % 60;
-			if (num28 > 9)
-			{
-				GUI.Label(new Rect(SW * 0.68f, SH * 0.51f, 300f, 300f), "0" + num27 + ":" + num28, compText);
+				GUI.Label(new Rect(SW * 0.68f, SH * 0.45f, 300f, 300f), "0" + min2 + ":" + sec2, compText);
 			}
 			else
 			{
-				GUI.Label(new Rect(SW * 0.68f, SH * 0.51f, 300f, 300f), "0" + num27 + ":0" + num28, compText);
+				GUI.Label(new Rect(SW * 0.68f, SH * 0.45f, 300f, 300f), "0" + min2 + ":0" + sec2, compText);
 			}
-			int int5 = PlayerPrefs.GetInt("Player4", 0);
-			int num29 = int5 / 60;
-			int num30 = int5 % 60;
-			if (num30 > 9)
+			int time3 = PlayerPrefs.GetInt("Player3", 0);
+			int min3 = time3 / 60;
+			int sec3 = time3 % 60;
+			if (sec3 > 9)
 			{
-				GUI.Label(new Rect(SW * 0.68f, SH * 0.57f, 300f, 300f), "0" + num29 + ":" + num30, compText);
-			}
-			else
-			{
-				GUI.Label(new Rect(SW * 0.68f, SH * 0.57f, 300f, 300f), "0" + num29 + ":0" + num30, compText);
-			}
-			int int6 = PlayerPrefs.GetInt("Player5", 0);
-			int num31 = int6 / 60;
-			int num32 = int6 % 60;
-			if (num32 > 9)
-			{
-				GUI.Label(new Rect(SW * 0.68f, SH * 0.63f, 300f, 300f), "0" + num31 + ":" + num32, compText);
+				GUI.Label(new Rect(SW * 0.68f, SH * 0.51f, 300f, 300f), "0" + min3 + ":" + sec3, compText);
 			}
 			else
 			{
-				GUI.Label(new Rect(SW * 0.68f, SH * 0.63f, 300f, 300f), "0" + num31 + ":0" + num32, compText);
+				GUI.Label(new Rect(SW * 0.68f, SH * 0.51f, 300f, 300f), "0" + min3 + ":0" + sec3, compText);
+			}
+			int time4 = PlayerPrefs.GetInt("Player4", 0);
+			int min4 = time4 / 60;
+			int sec4 = time4 % 60;
+			if (sec4 > 9)
+			{
+				GUI.Label(new Rect(SW * 0.68f, SH * 0.57f, 300f, 300f), "0" + min4 + ":" + sec4, compText);
+			}
+			else
+			{
+				GUI.Label(new Rect(SW * 0.68f, SH * 0.57f, 300f, 300f), "0" + min4 + ":0" + sec4, compText);
+			}
+			int time5 = PlayerPrefs.GetInt("Player5", 0);
+			int min5 = time5 / 60;
+			int sec5 = time5 % 60;
+			if (sec5 > 9)
+			{
+				GUI.Label(new Rect(SW * 0.68f, SH * 0.63f, 300f, 300f), "0" + min5 + ":" + sec5, compText);
+			}
+			else
+			{
+				GUI.Label(new Rect(SW * 0.68f, SH * 0.63f, 300f, 300f), "0" + min5 + ":0" + sec5, compText);
 			}
 			if (GUI.Button(new Rect(SW * 0.58f, SH * 0.42f + SH * 0.3f, SW * 0.2f, SH * 0.1f), string.Empty, texplayAgain))
 			{
@@ -286,17 +284,15 @@ public class GUI_Script : MonoBehaviour
 		}
 		// The pivot is the centre of the square spinner in the top-right corner. With width 1000
 		// the square starts at x 900 with side 100 and pivots at (950, 50).
-		float num37 = (float)Screen.width - (float)Screen.width * 0.1f + (float)Screen.width * 0.1f / 2;
-		float num39 = (float)Screen.width * 0.1f / 2;
+		float pivotX = Screen.width - Screen.width * 0.1f + Screen.width * 0.1f / 2;
+		float pivotY = Screen.width * 0.1f / 2;
 		if (loadingStatus)
 		{
-			int num42;
 			// i also rises at the end of every call, so while loading the spinner turns 20 degrees
 			// per call. It is drawn last, so the rotated GUI matrix affects nothing else in this
 			// method.
-			i = (num42 = i) + 1;
-			GUIUtility.RotateAroundPivot(num42 * 10, new Vector2(num37, num39));
-			GUI.DrawTexture(new Rect((float)Screen.width - (float)Screen.width * 0.1f, 0f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f), loading);
+			GUIUtility.RotateAroundPivot(i++ * 10, new Vector2(pivotX, pivotY));
+			GUI.DrawTexture(new Rect(Screen.width - Screen.width * 0.1f, 0f, Screen.width * 0.1f, Screen.width * 0.1f), loading);
 		}
 		i++;
 	}
@@ -316,7 +312,7 @@ public class GUI_Script : MonoBehaviour
 	/// </summary>
 	public virtual object setTimeFormate(float time)
 	{
-		return (!(time <= 9)) ? ((object)time) : (object)("0" + time);
+		return (time <= 9) ? "0" + time : (object)time;
 	}
 
 	public virtual void Update()
