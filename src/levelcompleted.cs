@@ -44,7 +44,7 @@ public class levelcompleted : MonoBehaviour
         {
             int i = 0;
             Touch[] touchs = Input.touches;
-            for (int j = ((Array)touchs).Length; i < j; i++)
+            for (int j = touchs.Length; i < j; i++)
             {
                 Touch touch2 = touchs[i];
                 if (touch2.phase == TouchPhase.Began && level_guitexture.HitTest(touch2.position))
