@@ -127,10 +127,10 @@ public class Menu_GUI : MonoBehaviour
     {
         bool ab = true;
         // The stored time is read and converted on every GUI pass, even when it is not drawn.
-        var aa = PlayerPrefs.GetInt("time", 0);
+        var bestTime = PlayerPrefs.GetInt("time", 0);
         headingStyle.fontSize = (int)(SW * 0.03f);
         bodyStyle.fontSize = (int)(SW * 0.02f);
-        setTime(aa);
+        setTime(bestTime);
 
         GUI.skin = skin;
 

@@ -34,34 +34,33 @@ public class matchwith : MonoBehaviour
     public virtual void oponect_team_selection()
     {
         p_flage_no = PlayerPrefs.GetInt("player_tournament");
-        int num = new int();
         // Values 0 to 3 select group 1, group 2, semifinal and final. Unset keys read as 0.
-        num = PlayerPrefs.GetInt("status_tounament");
+        int stage = PlayerPrefs.GetInt("status_tounament");
         PlayerPrefs.SetInt("playerteam", p_flage_no);
         // Any other value leaves op_flage_no at its earlier static value and does not write
         // "oppentsteam".
-        if (num == 0)
+        if (stage == 0)
         {
             op_flage_no = PlayerPrefs.GetInt("oponent_tournament_group1");
             PlayerPrefs.SetInt("oppentsteam", op_flage_no);
         }
         else
         {
-            if (num == 1)
+            if (stage == 1)
             {
                 op_flage_no = PlayerPrefs.GetInt("oponent_tournament_group2");
                 PlayerPrefs.SetInt("oppentsteam", op_flage_no);
             }
             else
             {
-                if (num == 2)
+                if (stage == 2)
                 {
                     op_flage_no = PlayerPrefs.GetInt("oponent_tournament_semifinal");
                     PlayerPrefs.SetInt("oppentsteam", op_flage_no);
                 }
                 else
                 {
-                    if (num == 3)
+                    if (stage == 3)
                     {
                         op_flage_no = PlayerPrefs.GetInt("oponent_tournament_final");
                         PlayerPrefs.SetInt("oppentsteam", op_flage_no);
@@ -73,7 +72,7 @@ public class matchwith : MonoBehaviour
         // match_status needs an entry for every stage used.
         playerflages_guitexture.texture = this.flages_texture2d[p_flage_no];
         oppontflages_guitexture.texture = this.flages_texture2d[op_flage_no];
-        match_status_gui.texture = this.match_status[num];
+        match_status_gui.texture = this.match_status[stage];
     }
 
     public virtual void Main()
